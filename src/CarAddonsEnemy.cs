@@ -1,0 +1,94 @@
+using UnityEngine;
+
+public class CarAddonsEnemy : MonoBehaviour {
+	
+	public Material[] carPaints;
+    private int currentCarpaint = 0;
+	public GameObject carBody;
+
+	void OnEnable () {
+		// Pick the new index first, then apply its material and beat.
+		SetRandomBus();
+		FixEnemyCarPaint();
+		if (SingletonBehaviour<GameManager>.instance != null)
+		{
+			foreach(Renderer r in transform.GetComponentsInChildren<Renderer>())
+				r.material.shader = Shader.Find("Mobile/Unlit (Supports Lightmap)");
+		}
+	}
+
+	public void ResetAddons ()
+	{
+		SetCarPaint (BusPaintManager.enemyCarPaint);
+	}
+
+	/// <summary>
+	/// Needs a paint index other than both the player's and the current rival's, otherwise the loop
+	/// never ends.
+	/// </summary>
+	public void NextEnemyBus ()
+	{	
+		int old = BusPaintManager.enemyCarPaint;
+		int maxid = BusPaintManager.carPaints.Length-1;
+		int mine = BusPaintManager.myCarPaint;
+
+		int newVar = old;
+
+		bool czy = true;
+		while(czy)
+		{
+			// Cycles upward and wraps to 0. With 4 paints, old 3 and mine 0, this gives 1.
+			if (newVar + 1 <= maxid)
+				newVar = newVar+1;
+			else
+				newVar = 0;
+
+			if (newVar != mine && newVar != old) czy = false;
+		}
+
+		BusPaintManager.enemyCarPaint = newVar;
+	}
+
+	public void SetRandomBus ()
+	{
+		int old = BusPaintManager.enemyCarPaint;
+		int maxid = BusPaintManager.carPaints.Length-1;
+		int mine = BusPaintManager.myCarPaint;
+
+		int newVar = old;
+		bool czy = true;
+		while(czy)
+		{
+			// The int Random.Range excludes the upper bound, so this spans every paint index.
+			newVar = Random.Range(0, BusPaintManager.carPaints.Length);
+			if (newVar != mine && newVar != old) czy = false;
+		}
+		
+		BusPaintManager.enemyCarPaint = newVar;
+	}
+
+	public void FixEnemyCarPaint()
+	{
+		carBody.renderer.material = BusPaintManager.carPaints[BusPaintManager.enemyCarPaint];
+		Debug.Log ("> EnemyCarPaint " + BusPaintManager.carPaints[BusPaintManager.enemyCarPaint].name);
+		
+		// The beat index is the paint index, so busBeats and carPaints must line up one to one.
+		SingletonBehaviour<EpicBeatManager>.instance.SetEpicBeat(BusPaintManager.enemyCarPaint);
+	}
+
+	public int SetCarPaint (int n)
+	{	
+		n = GnatMisc.mod(n, BusPaintManager.carPaints.Length);
+		carBody.renderer.material = BusPaintManager.carPaints[n];
+		BusPaintManager.enemyCarPaint = n;
+		Debug.Log ("> EnemyCarPaint " + BusPaintManager.carPaints[n].name);
+		currentCarpaint = n;
+		return n;
+	}
+
+	public void SetCarPaintIter (bool next)
+	{
+		if (next) NextEnemyBus();
+		else NextEnemyBus();
+	}
+}

@@ -1,0 +1,34 @@
+using UnityEngine;
+using System.Collections;
+
+public class EpicBeatManager : SingletonBehaviour<EpicBeatManager> {
+	
+	AudioSource epicBeat;
+	float distance;
+	
+	IEnumerator Start () {
+		yield return new WaitForEndOfFrame();
+	}
+	
+	public void SetEpicBeat(int n)
+	{
+		if (epicBeat != null) epicBeat.Stop();
+		epicBeat = SingletonBehaviour<BusBeatManager>.instance.busBeats[n];
+		Debug.Log ("> Playing beat " + SingletonBehaviour<BusBeatManager>.instance.busBeats[BusPaintManager.enemyCarPaint].name);
+		epicBeat.Play();
+	}
+
+	public void StopEpicBeat()
+	{
+		epicBeat.Stop();
+	}
+
+	void Update () {
+		if (SingletonBehaviour<GameManager>.instance.coinTruckBehaviour != null && epicBeat != null)
+		{
+			distance = Vector3.Distance(SingletonBehaviour<GameManager>.instance.playerTransform.position,SingletonBehaviour<GameManager>.instance.coinTruckBehaviour.transform.position);
+			// At 15 or more units the volume is 0, at 7.5 it is 0.5, and at 0 it is 1.
+			epicBeat.volume = Mathf.Clamp01(Mathf.InverseLerp(15,0,distance)); 
+		}
+	}
+}
