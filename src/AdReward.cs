@@ -6,7 +6,7 @@ public class AdReward : MonoBehaviour
 	public bool _canUpdate;
 	void Awake()
 	{
- 		
+ 		CxApi.Ads.OnRewardVC+=onRewardVC;
 	}
 	
 	void Update()
@@ -56,6 +56,6 @@ public class AdReward : MonoBehaviour
 	
 	void OnDestroy()
 	{
-
+		CxApi.Ads.OnRewardVC-=onRewardVC;
 	}
 }

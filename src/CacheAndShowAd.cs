@@ -11,6 +11,9 @@ public class CacheAndShowAd : MonoBehaviour
 	void Awake()
 	{	
 		ADHandler.showEarnCoins=false;
+		CxApi.Ads.OnCache+=onCache;
+		CxApi.Ads.OnCacheFailed+=onCacheFailed;
+		CxApi.Ads.CacheAd();
 	}
 	
 
@@ -18,6 +21,8 @@ public class CacheAndShowAd : MonoBehaviour
 	
 	void OnDestroy()
 	{
+		CxApi.Ads.OnCache-=onCache;
+		CxApi.Ads.OnCacheFailed-=onCacheFailed;
 	}
 	
 	static bool _haveCacheAd=false;

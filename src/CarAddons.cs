@@ -176,12 +176,12 @@ public class CarAddons : MonoBehaviour
 		if (next) 
 		{
 			SetCarPaint (currentCarpaint+1);
-			if(currentCarpaint == BusPaintManager.enemyCarPaint) SetCarPaint(currentCarpaint);
+			if(currentCarpaint == BusPaintManager.enemyCarPaint) SetCarPaint(currentCarpaint+1);
 			
 		} else 
 		{
 			SetCarPaint (currentCarpaint-1);
-			if(currentCarpaint == BusPaintManager.enemyCarPaint) SetCarPaint(currentCarpaint);
+			if(currentCarpaint == BusPaintManager.enemyCarPaint) SetCarPaint(currentCarpaint-1);
 		}
         return currentCarpaint;
     }

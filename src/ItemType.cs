@@ -1,0 +1,8 @@
+public enum ItemType
+{
+	SPOILER,
+	BUMPER,
+	NEON,
+	CARPAINT,
+	RIMS
+}

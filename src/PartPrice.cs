@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class PartPrice : MonoBehaviour
+{
+	public int price;
+}

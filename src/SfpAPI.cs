@@ -1,0 +1,7 @@
+public class SfpAPI
+{
+	public static void AddCoins(int coins)
+	{
+		PlayerPreferences.coins += coins;
+	}
+}

@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class StraightEndlessGenerator : MonoBehaviour
+{
+	public static float trackWidth = 10f;
+}
