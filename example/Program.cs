@@ -120,7 +120,7 @@ public static class Program
 			Console.WriteLine("   earn coins {0} | pending {1} | music {2} | crowd {3:F2} | cheer {4} | boo {5} | tutorial page {6} | parts {7} {8} {9} {10} paint {11} | saved {12} {13} {14} {15} | price {16} | {17}",
 				ADHandler.showEarnCoins ? "on" : "off", PlayerPrefs.GetInt("RewardedAmount"), GameObject.Find("Music").GetComponent<AudioSource>().clip.name,
 				GameObject.Find("Crowd").GetComponent<AudioSource>().volume, beats.cheer.isPlaying ? "playing" : "-", beats.boo.isPlaying ? "playing" : "-",
-				GameObject.Find("TutorialPage2") != null ? 2 : 1, bus.currentSpoiler, bus.currentBumper, bus.currentNeon, bus.currentRims, bus.currentCarpaint,
+				GameObject.Find("TutorialPage2") != null ? 2 : GameObject.Find("TutorialPage1") != null ? 1 : 0, bus.currentSpoiler, bus.currentBumper, bus.currentNeon, bus.currentRims, bus.currentCarpaint,
 				PlayerPreferences.spoilers[car], PlayerPreferences.bumpers[car], PlayerPreferences.neons[car], PlayerPreferences.rims[car], prices == "" ? "-" : prices, rival);
 		}
 		else

@@ -31,6 +31,7 @@ public class BackButtonTutorial : MenuButton
 			tutorial2.SetActive(true);
 		}else{
 			tutorial2.SetActive(false);
+			tutorial1.SetActive(true);
 			CarInMainMenu.instance.ResetAllCars();
 			CarInMainMenu.instance.Reset();
 			ItemSelector.ResetPrice();

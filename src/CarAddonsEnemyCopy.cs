@@ -23,6 +23,7 @@ public class CarAddonsEnemyCopy : MonoBehaviour {
 
 	public int SetCarPaint (int n)
 	{
+		BusPaintManager.enemyCarPaint = n;
 		carBody.renderer.material = BusPaintManager.carPaints[BusPaintManager.enemyCarPaint];
 		SingletonBehaviour<EpicBeatManager>.instance.SetEpicBeat(BusPaintManager.enemyCarPaint);
 		Debug.Log ("> Carpaint beat Setting " + SingletonBehaviour<BusBeatManager>.instance.busBeats[BusPaintManager.enemyCarPaint].name);

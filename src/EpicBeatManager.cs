@@ -14,7 +14,7 @@ public class EpicBeatManager : SingletonBehaviour<EpicBeatManager> {
 	{
 		if (epicBeat != null) epicBeat.Stop();
 		epicBeat = SingletonBehaviour<BusBeatManager>.instance.busBeats[n];
-		Debug.Log ("> Playing beat " + SingletonBehaviour<BusBeatManager>.instance.busBeats[BusPaintManager.enemyCarPaint].name);
+		Debug.Log ("> Playing beat " + SingletonBehaviour<BusBeatManager>.instance.busBeats[n].name);
 		epicBeat.Play();
 	}
 

@@ -79,6 +79,10 @@ public class GarageTests
 			}
 			last = paint;
 		}
+		int other = GnatMisc.mod(BusPaintManager.enemyCarPaint + 1, BusPaintManager.carPaints.Length);
+		copy.SetCarPaint(other);
+		Assert.Same(BusPaintManager.carPaints[other], copy.carBody.renderer.material);
+		Assert.True(beats[other].isPlaying);
 
 		// The next paint wraps past the end and skips the player's.
 		BusPaintManager.myCarPaint = 0;
