@@ -33,7 +33,7 @@ public class BusBeatManager : SingletonBehaviour<BusBeatManager> {
 	/// <summary>
 	/// Every scene load mutes all beats again; EpicBeatManager raises the current one by distance.
 	/// </summary>
-	void OnLevelWasLoaded(int dupa)
+	void OnLevelWasLoaded(int level)
 	{
 		foreach (AudioSource AS in busBeats)
 		{

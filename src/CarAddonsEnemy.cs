@@ -32,21 +32,21 @@ public class CarAddonsEnemy : MonoBehaviour {
 		int maxid = BusPaintManager.carPaints.Length-1;
 		int mine = BusPaintManager.myCarPaint;
 
-		int newVar = old;
+		int newPaint = old;
 
-		bool czy = true;
-		while(czy)
+		bool searching = true;
+		while(searching)
 		{
 			// Cycles upward and wraps to 0. With 4 paints, old 3 and mine 0, this gives 1.
-			if (newVar + 1 <= maxid)
-				newVar = newVar+1;
+			if (newPaint + 1 <= maxid)
+				newPaint = newPaint+1;
 			else
-				newVar = 0;
+				newPaint = 0;
 
-			if (newVar != mine && newVar != old) czy = false;
+			if (newPaint != mine && newPaint != old) searching = false;
 		}
 
-		BusPaintManager.enemyCarPaint = newVar;
+		BusPaintManager.enemyCarPaint = newPaint;
 	}
 
 	public void SetRandomBus ()
@@ -55,16 +55,16 @@ public class CarAddonsEnemy : MonoBehaviour {
 		int maxid = BusPaintManager.carPaints.Length-1;
 		int mine = BusPaintManager.myCarPaint;
 
-		int newVar = old;
-		bool czy = true;
-		while(czy)
+		int newPaint = old;
+		bool searching = true;
+		while(searching)
 		{
 			// The int Random.Range excludes the upper bound, so this spans every paint index.
-			newVar = Random.Range(0, BusPaintManager.carPaints.Length);
-			if (newVar != mine && newVar != old) czy = false;
+			newPaint = Random.Range(0, BusPaintManager.carPaints.Length);
+			if (newPaint != mine && newPaint != old) searching = false;
 		}
 		
-		BusPaintManager.enemyCarPaint = newVar;
+		BusPaintManager.enemyCarPaint = newPaint;
 	}
 
 	public void FixEnemyCarPaint()

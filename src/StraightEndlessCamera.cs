@@ -18,7 +18,7 @@ public class StraightEndlessCamera : SingletonBehaviour<StraightEndlessCamera>
 	float shake_intensity;	
 	float cameraSpeed;
 	Transform _transform;
-	float blabla = 1;
+	float bankMultiplier = 1;
 	void Awake()
 	{
 		_transform = transform;
@@ -55,7 +55,7 @@ public class StraightEndlessCamera : SingletonBehaviour<StraightEndlessCamera>
 		// During the intro, x damping is slower (time 1/speed) and tilt is four times larger. Both
 		// return to normal when the loop ends.
 		speed = 3;
-		blabla = 4;
+		bankMultiplier = 4;
 		// Targets go 0.01 past the start values so SmoothDamp crosses them. The clamps then snap
 		// exactly to the values, which lets the != check end the loop.
 		while(lookAbove != startLookAbove || height != startHeight)
@@ -71,7 +71,7 @@ public class StraightEndlessCamera : SingletonBehaviour<StraightEndlessCamera>
 				height = Mathf.SmoothDamp(height, startHeight - 0.01f, ref heightVelocity, 0.3f);
 			yield return new WaitForFixedUpdate();
 		}
-		blabla = 1;
+		bankMultiplier = 1;
 		speed = startSpeed;
 	}
 	void FixedUpdate()
@@ -102,8 +102,8 @@ public class StraightEndlessCamera : SingletonBehaviour<StraightEndlessCamera>
 		_transform.LookAt(Vector3.up * (target.position.y * 0.5f + lookAbove) + Vector3.forward * target.position.z + Vector3.right * _transform.position.x);
 		Vector3 euls = _transform.rotation.eulerAngles;
 		// Roll and yaw come from the sideways speed, so the camera banks as it slides.
-		euls.z = cameraSpeed * .5f * blabla;
-		euls.y = cameraSpeed * .75f * blabla;
+		euls.z = cameraSpeed * .5f * bankMultiplier;
+		euls.y = cameraSpeed * .75f * bankMultiplier;
 		_transform.rotation = Quaternion.Euler(euls);
 	}
 
