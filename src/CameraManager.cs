@@ -52,7 +52,7 @@ public class CameraManager : MonoBehaviour {
 			moreGamesButton.SetActive(true);
 		}
 		// Each anchor's speed also sets how fast Update moves toward it.
-		speed = cameras[id].GetComponent<CameraMenuParametrs>().speed;
+		speed = cameras[id].speed;
 		
 		currentCamera = cameras[id].transform;
 	}
@@ -110,11 +110,11 @@ public class CameraManager : MonoBehaviour {
 		EventDispatcherMainMenu.OnShow(summaryScreenId);
 		// Cheer when the last score equals the top high score, boo otherwise.
 		if(PlayerPreferences.lastScore == PlayerPreferences.GetHiScores()[0]){
-			SingletonBehaviour<BusBeatManager>.instance.cheer.Play();
+			BusBeatManager.instance.cheer.Play();
 		}else{
-			SingletonBehaviour<BusBeatManager>.instance.boo.Play();
+			BusBeatManager.instance.boo.Play();
 		}
-		SingletonBehaviour<FadeIn>.instance.DoFadeIn();
+		FadeIn.instance.DoFadeIn();
 	}
 	
 	void Start()

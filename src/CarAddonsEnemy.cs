@@ -10,7 +10,7 @@ public class CarAddonsEnemy : MonoBehaviour {
 		// Pick the new index first, then apply its material and beat.
 		SetRandomBus();
 		FixEnemyCarPaint();
-		if (SingletonBehaviour<GameManager>.instance != null)
+		if (GameManager.instance != null)
 		{
 			foreach(Renderer r in transform.GetComponentsInChildren<Renderer>())
 				r.material.shader = Shader.Find("Mobile/Unlit (Supports Lightmap)");
@@ -73,7 +73,7 @@ public class CarAddonsEnemy : MonoBehaviour {
 		Debug.Log ("> EnemyCarPaint " + BusPaintManager.carPaints[BusPaintManager.enemyCarPaint].name);
 		
 		// The beat index is the paint index, so busBeats and carPaints must line up one to one.
-		SingletonBehaviour<EpicBeatManager>.instance.SetEpicBeat(BusPaintManager.enemyCarPaint);
+		EpicBeatManager.instance.SetEpicBeat(BusPaintManager.enemyCarPaint);
 	}
 
 	public int SetCarPaint (int n)

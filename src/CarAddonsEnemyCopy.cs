@@ -9,7 +9,7 @@ public class CarAddonsEnemyCopy : MonoBehaviour {
 	void OnEnable () {
 		// The argument equals currentCarpaint, so the loop always draws at least once.
 		SetRandomCarPaint(currentCarpaint);
-		if (SingletonBehaviour<GameManager>.instance != null)
+		if (GameManager.instance != null)
 		{
 			foreach(Renderer r in transform.GetComponentsInChildren<Renderer>())
 				r.material.shader = Shader.Find("Mobile/Unlit (Supports Lightmap)");
@@ -25,11 +25,11 @@ public class CarAddonsEnemyCopy : MonoBehaviour {
 	{
 		BusPaintManager.enemyCarPaint = n;
 		carBody.renderer.material = BusPaintManager.carPaints[BusPaintManager.enemyCarPaint];
-		SingletonBehaviour<EpicBeatManager>.instance.SetEpicBeat(BusPaintManager.enemyCarPaint);
-		Debug.Log ("> Carpaint beat Setting " + SingletonBehaviour<BusBeatManager>.instance.busBeats[BusPaintManager.enemyCarPaint].name);
+		EpicBeatManager.instance.SetEpicBeat(BusPaintManager.enemyCarPaint);
+		Debug.Log ("> Carpaint beat Setting " + BusBeatManager.instance.busBeats[BusPaintManager.enemyCarPaint].name);
 		Debug.Log ("> EnemyCarPaint " + n);
 		Debug.Log ("> EnemyCarPaint " + BusPaintManager.carPaints[n].name);
-		Debug.Log ("> Carpaint beat " + SingletonBehaviour<BusBeatManager>.instance.busBeats[BusPaintManager.enemyCarPaint].name);
+		Debug.Log ("> Carpaint beat " + BusBeatManager.instance.busBeats[BusPaintManager.enemyCarPaint].name);
 		currentCarpaint = n;
 		return n;
 	}
@@ -44,12 +44,12 @@ public class CarAddonsEnemyCopy : MonoBehaviour {
 		// Saved before applying, so EnemyCarPaint-based lookups below use the new value.
 		BusPaintManager.enemyCarPaint = nextCarPaint;
 		carBody.renderer.material = BusPaintManager.carPaints[BusPaintManager.enemyCarPaint];
-		SingletonBehaviour<EpicBeatManager>.instance.SetEpicBeat(nextCarPaint);
+		EpicBeatManager.instance.SetEpicBeat(nextCarPaint);
 		currentCarpaint = nextCarPaint;
 		Debug.Log ("> NextCarPaint " + nextCarPaint);
 		Debug.Log ("> CurrentCarPaint " + currentCarpaint);
 		Debug.Log ("> EnemyCarPaint " + BusPaintManager.carPaints[nextCarPaint].name);
-		Debug.Log ("> SetEpicBeat: " + SingletonBehaviour<BusBeatManager>.instance.busBeats[BusPaintManager.enemyCarPaint].name);
+		Debug.Log ("> SetEpicBeat: " + BusBeatManager.instance.busBeats[BusPaintManager.enemyCarPaint].name);
 		return nextCarPaint;
 	}
 

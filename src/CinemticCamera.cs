@@ -26,7 +26,7 @@ public class CinemticCamera : MonoBehaviour {
 			return;
 		position =transform.position;
 		transform.LookAt(cameraTarget.position - cameraTarget.position.x * Vector3.right);
-		position.z += SingletonBehaviour<GameManager>.instance.speed * speedMultipler * Time.fixedDeltaTime * (SingletonBehaviour<GameManager>.instance.playerHP == -1? 10 : 1);
+		position.z += GameManager.instance.speed * speedMultipler * Time.fixedDeltaTime * (GameManager.instance.playerHP == -1? 10 : 1);
 		transform.position = position;
 		 
 	}

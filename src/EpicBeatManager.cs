@@ -13,8 +13,8 @@ public class EpicBeatManager : SingletonBehaviour<EpicBeatManager> {
 	public void SetEpicBeat(int n)
 	{
 		if (epicBeat != null) epicBeat.Stop();
-		epicBeat = SingletonBehaviour<BusBeatManager>.instance.busBeats[n];
-		Debug.Log ("> Playing beat " + SingletonBehaviour<BusBeatManager>.instance.busBeats[n].name);
+		epicBeat = BusBeatManager.instance.busBeats[n];
+		Debug.Log ("> Playing beat " + BusBeatManager.instance.busBeats[n].name);
 		epicBeat.Play();
 	}
 
@@ -24,9 +24,9 @@ public class EpicBeatManager : SingletonBehaviour<EpicBeatManager> {
 	}
 
 	void Update () {
-		if (SingletonBehaviour<GameManager>.instance.coinTruckBehaviour != null && epicBeat != null)
+		if (GameManager.instance.coinTruckBehaviour != null && epicBeat != null)
 		{
-			distance = Vector3.Distance(SingletonBehaviour<GameManager>.instance.playerTransform.position,SingletonBehaviour<GameManager>.instance.coinTruckBehaviour.transform.position);
+			distance = Vector3.Distance(GameManager.instance.playerTransform.position,GameManager.instance.coinTruckBehaviour.transform.position);
 			// At 15 or more units the volume is 0, at 7.5 it is 0.5, and at 0 it is 1.
 			epicBeat.volume = Mathf.Clamp01(Mathf.InverseLerp(15,0,distance)); 
 		}

@@ -17,7 +17,7 @@ public class MoreGamesButton : MonoBehaviour {
 	void OnMouseOver() {
 		if( Input.GetMouseButtonDown( 0 ) )
 		{			
-			CoreX.CxApi.Ads.ShowGetMoreGames();
+			CxApi.Ads.ShowGetMoreGames();
 		}
 	}
 }
